@@ -1,9 +1,6 @@
 using System;
 using ServiceStack.WebHost.Endpoints;
 using SolmeTor.RMS.Models.Protocols;
-using SolmeTor.RMS.WebServiceFronts.Services;
-using SolmeTor.RMS.WebServiceFronts.Services.Protocols;
-using User = ServiceStack.ServiceHost.User;
 using ServiceStack.Text;
 using SolmeTor.UCR.Models.Protocols;
 namespace SolmeTor.RMS.WebServiceFronts

@@ -26,6 +26,7 @@ namespace SolmeTor.RMS.WebServiceFronts
         public static string UserAccessConnectionString { get; private set; }
         public static string PawnConnectionString { get; private set; }
         public static string OffenseConnectionString { get; private set; }
+        public static string QuasaToConnectionString { get; private set; }
         public static string CrystalPath { get; private set; }
 
         #endregion
@@ -37,7 +38,7 @@ namespace SolmeTor.RMS.WebServiceFronts
             // Attempt to read in the Json and parse it into a Json Object
             try
             {
-                ConfigFile = JObject.Parse(File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + @"\WebConfig.json"));
+                ConfigFile = JObject.Parse(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "WebConfig.json")));
             }
             catch (Exception)
             {
@@ -188,6 +189,17 @@ namespace SolmeTor.RMS.WebServiceFronts
             catch (Exception)
             {
                 OffenseConnectionString = null;
+                ConfigError = true;
+            }
+
+            // QuasaTo Connection String
+            try
+            {
+                QuasaToConnectionString = ConfigFile["QuasaToConnectionString"].ToString();
+            }
+            catch (Exception)
+            {
+                QuasaToConnectionString = null;
                 ConfigError = true;
             }
 
