@@ -1,6 +1,6 @@
-// Stand-in for ServiceStack v3 (ServiceStack.ServiceHost, ServiceStack.WebHost.Endpoints, Funq),
-// which NuGet does not serve: only the members the RMS service uses. It routes a request path to
-// its request type, binds the request, calls the service's Any method and writes the result as JSON.
+// Stand-in for ServiceStack v3 (ServiceStack.ServiceHost, ServiceStack.WebHost.Endpoints, Funq), which NuGet
+// does not serve: it routes a path to its request type, binds the request from the query string, form and
+// JSON body, calls the Any method of the service and writes the result as JSON.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -41,18 +41,13 @@ namespace ServiceStack.WebHost.Endpoints
             return path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries);
         }
 
+        // The request type of the path; its {Name} parts go into values.
         public Type Match(string path, IDictionary<string, string> values)
         {
             string[] parts = Split(path);
-            foreach (KeyValuePair<string[], Type> route in _Routes)
+            foreach (KeyValuePair<string[], Type> route in _Routes.Where(r => r.Key.Length == parts.Length))
             {
-                if (route.Key.Length != parts.Length) continue;
-                bool matches = true;
-                for (int i = 0; i < parts.Length && matches; i++)
-                {
-                    matches = route.Key[i].StartsWith("{") || string.Equals(route.Key[i], parts[i], StringComparison.OrdinalIgnoreCase);
-                }
-                if (!matches) continue;
+                if (route.Key.Where((part, i) => !part.StartsWith("{") && !part.Equals(parts[i], StringComparison.OrdinalIgnoreCase)).Any()) continue;
                 for (int i = 0; i < parts.Length; i++)
                 {
                     if (route.Key[i].StartsWith("{")) values[route.Key[i].Trim('{', '}')] = HttpUtility.UrlDecode(parts[i]);
@@ -83,26 +78,17 @@ namespace ServiceStack.WebHost.Endpoints
             Instance = this;
         }
 
-        public object Execute(object request)
-        {
-            foreach (Type type in _Assemblies.SelectMany(a => a.GetTypes()).Where(t => typeof(IService).IsAssignableFrom(t) && !t.IsAbstract))
-            {
-                MethodInfo method = type.GetMethod("Any", new[] { request.GetType() });
-                if (method != null) return method.Invoke(Activator.CreateInstance(type), new[] { request });
-            }
-            throw new InvalidOperationException("No service for " + request.GetType().Name);
-        }
-
-        public object Bind(Type requestType, string body, IDictionary<string, string> values)
+        public object Execute(Type requestType, string body, IDictionary<string, string> values)
         {
             object request = string.IsNullOrWhiteSpace(body) ? Activator.CreateInstance(requestType) : JsonSerializer.DeserializeFromString(body, requestType);
             foreach (KeyValuePair<string, string> value in values)
             {
                 PropertyInfo property = requestType.GetProperty(value.Key, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                if (property == null || value.Value == null) continue;
+                if (property == null) continue;
                 property.SetValue(request, property.PropertyType == typeof(string) ? value.Value : JsonSerializer.DeserializeFromString(value.Value, property.PropertyType));
             }
-            return request;
+            Type service = _Assemblies.SelectMany(a => a.GetTypes()).First(t => typeof(IService).IsAssignableFrom(t) && t.GetMethod("Any", new[] { requestType }) != null);
+            return service.GetMethod("Any", new[] { requestType }).Invoke(Activator.CreateInstance(service), new[] { request });
         }
     }
 
@@ -124,31 +110,25 @@ namespace ServiceStack.WebHost.Endpoints
 
         public void ProcessRequest(HttpContext context)
         {
-            AppHostBase host = AppHostBase.Instance;
             var values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-            Type requestType = host.Routes.Match(context.Request.AppRelativeCurrentExecutionFilePath.TrimStart('~'), values);
-            context.Response.ContentType = "application/json";
-            if (requestType == null)
-            {
-                context.Response.StatusCode = 404;
-                context.Response.Write(JsonSerializer.SerializeToString(new { ResponseStatus = new { ErrorCode = "NotFound", Message = "No route" } }));
-                return;
-            }
+            Type requestType = AppHostBase.Instance.Routes.Match(context.Request.AppRelativeCurrentExecutionFilePath.TrimStart('~'), values);
             foreach (var collection in new[] { context.Request.QueryString, context.Request.Form })
             {
                 foreach (string key in collection.AllKeys.Where(k => k != null)) values[key] = collection[key];
             }
+            context.Response.ContentType = "application/json";
             try
             {
+                if (requestType == null) throw new FileNotFoundException("No route for " + context.Request.Path);
                 string body = context.Request.ContentType.StartsWith("application/json") ? new StreamReader(context.Request.InputStream).ReadToEnd() : null;
-                object result = host.Execute(host.Bind(requestType, body, values));
+                object result = AppHostBase.Instance.Execute(requestType, body, values);
                 context.Response.Write(JsonSerializer.SerializeToString(result, result.GetType()));
             }
             catch (Exception e)
             {
-                Exception error = e is TargetInvocationException ? e.InnerException : e;
-                context.Response.StatusCode = 500;
-                context.Response.Write(JsonSerializer.SerializeToString(new { ResponseStatus = new { ErrorCode = error.GetType().Name, Message = error.Message } }));
+                Exception error = e.InnerException ?? e;
+                context.Response.StatusCode = requestType == null ? 404 : 500;
+                context.Response.Write(JsonSerializer.SerializeToString(new { ResponseStatus = new { ErrorCode = error.GetType().Name, error.Message } }));
             }
         }
     }

@@ -76,10 +76,7 @@ namespace SolmeTor.Core.DataSources
 
         public T SelectById<T>(ORMLiteLocation location, int id) where T : Record
         {
-            using (IDbConnection connection = Open<T>(location))
-            {
-                return connection.Query<T>("SELECT * FROM " + Quote(typeof(T).Name) + " WHERE \"Id\" = @id", new { id }).FirstOrDefault();
-            }
+            return id == 0 ? null : Select<T>(location, new { Id = id }).FirstOrDefault();
         }
 
         // Inserts the record when its Id is 0, else updates it; false when there is no record to update.

@@ -21,10 +21,5 @@ namespace SolmeTor.Core.Foundation.Models
         {
             return new Result<T> { Success = true, Data = data };
         }
-
-        public static Result<T> Fail(string message)
-        {
-            return new Result<T> { Success = false, Message = message };
-        }
     }
 }

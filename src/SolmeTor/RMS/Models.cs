@@ -8,7 +8,6 @@ namespace SolmeTor.RMS.Models
         public int AgencyId { get; set; }
         public string ReportNumber { get; set; }
         public string Status { get; set; }
-        public DateTime? CrashDate { get; set; }
         public string Location { get; set; }
         public int OriginalTrafficCrashId { get; set; }
     }
@@ -134,16 +133,11 @@ namespace SolmeTor.RMS.Models
     {
         public string UserName { get; set; }
         public string PasswordHash { get; set; }
-        public string FirstName { get; set; }
-        public string LastName { get; set; }
     }
 
     public class ArrestReport : Record
     {
         public string ReportNumber { get; set; }
-        public DateTime? ArrestDate { get; set; }
-        public string FirstName { get; set; }
-        public string LastName { get; set; }
         public string Charge { get; set; }
     }
 
@@ -159,7 +153,6 @@ namespace SolmeTor.RMS.Models
     {
         public string Address { get; set; }
         public string City { get; set; }
-        public string Description { get; set; }
     }
 
     public class MBIRecord : Record

@@ -47,14 +47,7 @@ namespace SolmeTor.UCR.Models
     public class RuleFailure
     {
         public int IncidentId { get; set; }
-        public string IncidentNumber { get; set; }
         public string Rule { get; set; }
-    }
-
-    public class SubmissionDetail
-    {
-        public UCRSubmission Submission { get; set; }
-        public List<UCRIncident> Incidents { get; set; }
     }
 
     public class SubmissionView
@@ -62,6 +55,7 @@ namespace SolmeTor.UCR.Models
         public UCRSubmission Submission { get; set; }
         public int IncidentCount { get; set; }
         public int RuleFailureCount { get; set; }
+        public List<UCRIncident> Incidents { get; set; }
     }
 
     public class SubmissionDownload

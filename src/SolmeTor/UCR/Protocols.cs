@@ -47,7 +47,7 @@ namespace SolmeTor.UCR.Models.Protocols
 
     public class GetSubmissionDocumentRequest : SubmissionRequest { }
 
-    public class GetSubmissionDetailResult : Result<SubmissionDetail> { }
+    public class GetSubmissionDetailResult : Result<SubmissionView> { }
 
     public class GetSubmissionHeadersResult : Result<List<UCRSubmission>> { }
 

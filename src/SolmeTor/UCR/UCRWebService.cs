@@ -43,7 +43,6 @@ namespace SolmeTor.UCR.ServerCore.WebServices
         where TAgencyDataSource : AgencyDataSource, new()
         where TIncidentDataSource : IncidentDataSource, new()
     {
-        private const string Open = "Open";
         private const string Completed = "Completed";
         private readonly TUCRDataSource _UCRDataSource = new TUCRDataSource();
         private readonly TAgencyDataSource _AgencyDataSource = new TAgencyDataSource();
@@ -59,9 +58,11 @@ namespace SolmeTor.UCR.ServerCore.WebServices
             _UserAccessLocation = new ORMLiteLocation { ConnectionString = connectionStrings.UserAccessConnectionString };
         }
 
-        private static TResult Answer<TResult, T>(T data) where TResult : Result<T>, new()
+        private static TResult Answer<TResult, T>(TResult result, T data) where TResult : Result<T>
         {
-            return new TResult { Success = true, Data = data };
+            result.Success = true;
+            result.Data = data;
+            return result;
         }
 
         private static TResult Refuse<TResult>(string message) where TResult : IResult, new()
@@ -71,9 +72,11 @@ namespace SolmeTor.UCR.ServerCore.WebServices
             return result;
         }
 
-        private UCRSubmission Submission(int submissionId)
+        // Answers what the given submission gives, or refuses when there is none.
+        private TResult WithSubmission<TResult>(int submissionId, Func<UCRSubmission, TResult> answer) where TResult : IResult, new()
         {
-            return _UCRDataSource.SelectById<UCRSubmission>(_RMSLocation, submissionId);
+            UCRSubmission submission = _UCRDataSource.SelectById<UCRSubmission>(_RMSLocation, submissionId);
+            return submission == null ? Refuse<TResult>("Submission " + submissionId + " not found") : answer(submission);
         }
 
         private List<UCRSubmission> Submissions(int agencyId)
@@ -92,10 +95,8 @@ namespace SolmeTor.UCR.ServerCore.WebServices
             var failures = new List<RuleFailure>();
             foreach (UCRIncident incident in incidents)
             {
-                if (string.IsNullOrEmpty(incident.IncidentNumber))
-                    failures.Add(new RuleFailure { IncidentId = incident.Id, Rule = "The incident has no number" });
-                if (string.IsNullOrEmpty(incident.OffenseCode))
-                    failures.Add(new RuleFailure { IncidentId = incident.Id, IncidentNumber = incident.IncidentNumber, Rule = "The incident has no offense code" });
+                if (string.IsNullOrEmpty(incident.IncidentNumber)) failures.Add(new RuleFailure { IncidentId = incident.Id, Rule = "No incident number" });
+                if (string.IsNullOrEmpty(incident.OffenseCode)) failures.Add(new RuleFailure { IncidentId = incident.Id, Rule = "No offense code" });
             }
             return failures;
         }
@@ -106,113 +107,104 @@ namespace SolmeTor.UCR.ServerCore.WebServices
             return _UCRDataSource.Select<UCRSubmissionStateConfig>(_RMSLocation, new { State = state }).FirstOrDefault();
         }
 
-        private string FileName(UCRSubmission submission)
+        private UCRAgency Agency(int agencyId)
         {
-            UCRAgency agency = _AgencyDataSource.SelectById<UCRAgency>(_EmpMastLocation, submission.AgencyId);
-            return agency.ORI + "_" + submission.Year + submission.Month.ToString("00") + "." + StateConfig(agency.State).FileExtension;
+            return _AgencyDataSource.SelectById<UCRAgency>(_EmpMastLocation, agencyId);
+        }
+
+        private SubmissionDownload Download(UCRSubmission submission)
+        {
+            UCRAgency agency = Agency(submission.AgencyId);
+            string fileName = agency.ORI + "_" + submission.Year + submission.Month.ToString("00") + "." + StateConfig(agency.State).FileExtension;
+            return new SubmissionDownload { SubmissionId = submission.Id, FileName = fileName, Document = submission.Document };
         }
 
         public GetSubmissionDetailResult GetSubmissionDetail(GetSubmissionDetailRequest request)
         {
-            UCRSubmission submission = Submission(request.SubmissionId);
-            if (submission == null) return Refuse<GetSubmissionDetailResult>("Submission " + request.SubmissionId + " not found");
-            return Answer<GetSubmissionDetailResult, SubmissionDetail>(new SubmissionDetail { Submission = submission, Incidents = Incidents(submission) });
+            return WithSubmission(request.SubmissionId, s => Answer(new GetSubmissionDetailResult(), new SubmissionView { Submission = s, Incidents = Incidents(s) }));
         }
 
         public GetSubmissionHeadersResult GetSubmissionHeaders(GetSubmissionHeadersRequest request)
         {
-            return Answer<GetSubmissionHeadersResult, List<UCRSubmission>>(Submissions(request.AgencyId));
+            return Answer(new GetSubmissionHeadersResult(), Submissions(request.AgencyId));
         }
 
         public GetEditRuleFailuresResult GetRuleFailures(GetEditRuleFailuresRequest request)
         {
-            UCRSubmission submission = Submission(request.SubmissionId);
-            if (submission == null) return Refuse<GetEditRuleFailuresResult>("Submission " + request.SubmissionId + " not found");
-            return Answer<GetEditRuleFailuresResult, List<RuleFailure>>(RuleFailures(Incidents(submission)));
+            return WithSubmission(request.SubmissionId, s => Answer(new GetEditRuleFailuresResult(), RuleFailures(Incidents(s))));
         }
 
         public CreateSubmissionResult CreateSubmission(CreateSubmissionRequest request)
         {
-            if (_AgencyDataSource.SelectById<UCRAgency>(_EmpMastLocation, request.AgencyId) == null)
-                return Refuse<CreateSubmissionResult>("Agency " + request.AgencyId + " not found");
+            if (Agency(request.AgencyId) == null) return Refuse<CreateSubmissionResult>("Agency " + request.AgencyId + " not found");
             if (_UCRDataSource.Select<UCRSubmission>(_RMSLocation, new { request.AgencyId, request.Year, request.Month }).Any())
-                return Refuse<CreateSubmissionResult>("A submission for " + request.Year + "-" + request.Month + " already exists");
+                return Refuse<CreateSubmissionResult>("The agency has a submission for this period");
             var submission = new UCRSubmission
             {
-                AgencyId = request.AgencyId, Year = request.Year, Month = request.Month,
-                Status = Open, CreatedBy = request.UserName, CreatedAt = DateTime.Now
+                AgencyId = request.AgencyId, Year = request.Year, Month = request.Month, Status = "Open", CreatedBy = request.UserName, CreatedAt = DateTime.Now
             };
             _UCRDataSource.Save(_RMSLocation, submission);
-            return Answer<CreateSubmissionResult, UCRSubmission>(submission);
+            return Answer(new CreateSubmissionResult(), submission);
         }
 
         public DeleteSubmissionResult DeleteSubmission(DeleteSubmissionRequest request)
         {
-            UCRSubmission submission = Submission(request.SubmissionId);
-            if (submission == null) return Refuse<DeleteSubmissionResult>("Submission " + request.SubmissionId + " not found");
-            if (submission.Status == Completed) return Refuse<DeleteSubmissionResult>("A completed submission can't be deleted");
-            _UCRDataSource.Delete<UCRSubmission>(_RMSLocation, submission.Id);
-            return Answer<DeleteSubmissionResult, int>(submission.Id);
+            return WithSubmission(request.SubmissionId, s =>
+            {
+                if (s.Status == Completed) return Refuse<DeleteSubmissionResult>("A completed submission can't be deleted");
+                _UCRDataSource.Delete<UCRSubmission>(_RMSLocation, s.Id);
+                return Answer(new DeleteSubmissionResult(), s.Id);
+            });
         }
 
         public CompleteSubmissionResult CompleteSubmission(CompleteSubmissionRequest request)
         {
-            UCRSubmission submission = Submission(request.SubmissionId);
-            if (submission == null) return Refuse<CompleteSubmissionResult>("Submission " + request.SubmissionId + " not found");
-            if (submission.Status == Completed) return Refuse<CompleteSubmissionResult>("The submission is already completed");
-            List<UCRIncident> incidents = Incidents(submission);
-            int failures = RuleFailures(incidents).Count;
-            if (failures > 0) return Refuse<CompleteSubmissionResult>("The submission has " + failures + " rule failures");
-            UCRAgency agency = _AgencyDataSource.SelectById<UCRAgency>(_EmpMastLocation, submission.AgencyId);
-            UCRSubmissionStateConfig config = StateConfig(agency.State);
-            if (config == null) return Refuse<CompleteSubmissionResult>("No submission configuration for state " + agency.State);
-            submission.Document = string.Join("\n", incidents.Select(i => string.Join(config.Delimiter,
-                agency.ORI, i.IncidentNumber, i.IncidentDate.ToString("yyyy-MM-dd"), i.OffenseCode)));
-            submission.Status = Completed;
-            _UCRDataSource.Save(_RMSLocation, submission);
-            return Answer<CompleteSubmissionResult, UCRSubmission>(submission);
+            return WithSubmission(request.SubmissionId, s =>
+            {
+                List<UCRIncident> incidents = Incidents(s);
+                if (s.Status == Completed) return Refuse<CompleteSubmissionResult>("The submission is already completed");
+                if (RuleFailures(incidents).Any()) return Refuse<CompleteSubmissionResult>("The submission has rule failures");
+                UCRAgency agency = Agency(s.AgencyId);
+                UCRSubmissionStateConfig config = StateConfig(agency.State);
+                if (config == null) return Refuse<CompleteSubmissionResult>("No submission configuration for state " + agency.State);
+                s.Document = string.Join("\n", incidents.Select(i => string.Join(config.Delimiter, agency.ORI, i.IncidentNumber, i.IncidentDate.ToString("yyyy-MM-dd"), i.OffenseCode)));
+                s.Status = Completed;
+                _UCRDataSource.Save(_RMSLocation, s);
+                return Answer(new CompleteSubmissionResult(), s);
+            });
         }
 
         public GetUCRSubmissionViewListResult GetReportViewList(GetSubmissionViewListRequest request)
         {
-            var views = new List<SubmissionView>();
-            foreach (UCRSubmission submission in Submissions(request.AgencyId))
+            return Answer(new GetUCRSubmissionViewListResult(), Submissions(request.AgencyId).Select(s => new SubmissionView
             {
-                List<UCRIncident> incidents = Incidents(submission);
-                views.Add(new SubmissionView { Submission = submission, IncidentCount = incidents.Count, RuleFailureCount = RuleFailures(incidents).Count });
-            }
-            return Answer<GetUCRSubmissionViewListResult, List<SubmissionView>>(views);
+                Submission = s, IncidentCount = Incidents(s).Count, RuleFailureCount = RuleFailures(Incidents(s)).Count
+            }).ToList());
         }
 
         public GetSubmissionDownloadsResult GetSubmissionDownloads(GetSubmissionDownloadsRequest request)
         {
-            return Answer<GetSubmissionDownloadsResult, List<SubmissionDownload>>(Submissions(request.AgencyId).Where(s => s.Status == Completed)
-                .Select(s => new SubmissionDownload { SubmissionId = s.Id, FileName = FileName(s) }).ToList());
+            return Answer(new GetSubmissionDownloadsResult(), Submissions(request.AgencyId).Where(s => s.Status == Completed).Select(Download).ToList());
         }
 
         public GetSubmissionDocumentResult GetSubmissionDocument(GetSubmissionDocumentRequest request)
         {
-            UCRSubmission submission = Submission(request.SubmissionId);
-            if (submission == null || submission.Status != Completed)
-                return Refuse<GetSubmissionDocumentResult>("No completed submission " + request.SubmissionId);
-            return Answer<GetSubmissionDocumentResult, SubmissionDownload>(new SubmissionDownload
-            {
-                SubmissionId = submission.Id, FileName = FileName(submission), Document = submission.Document
-            });
+            return WithSubmission(request.SubmissionId, s => s.Status != Completed
+                ? Refuse<GetSubmissionDocumentResult>("The submission is not completed") : Answer(new GetSubmissionDocumentResult(), Download(s)));
         }
 
         public GetSubmissionStateConfigResult GetSubmissionStateConfig(GetSubmissionStateConfigRequest request)
         {
             UCRSubmissionStateConfig config = StateConfig(request.State);
             if (config == null) return Refuse<GetSubmissionStateConfigResult>("No submission configuration for state " + request.State);
-            return Answer<GetSubmissionStateConfigResult, UCRSubmissionStateConfig>(config);
+            return Answer(new GetSubmissionStateConfigResult(), config);
         }
 
         public GetUserPermissionsResult GetUserPermissions(GetUserPermissionsRequest request)
         {
             if (string.IsNullOrEmpty(request.UserName)) return Refuse<GetUserPermissionsResult>("No user name given");
-            return Answer<GetUserPermissionsResult, List<string>>(_UCRDataSource.Select<UCRUserPermission>(_UserAccessLocation, new { request.UserName })
-                .Select(p => p.Permission).ToList());
+            List<UCRUserPermission> permissions = _UCRDataSource.Select<UCRUserPermission>(_UserAccessLocation, new { request.UserName });
+            return Answer(new GetUserPermissionsResult(), permissions.Select(p => p.Permission).ToList());
         }
     }
 }

@@ -40,7 +40,7 @@ namespace SolmeTor.RMS.WebServices
 
         protected static IResult Failed(string message)
         {
-            return Result<object>.Fail(message);
+            return new Result<object> { Message = message };
         }
 
         protected IResult ConfigurationFailed()
@@ -50,9 +50,7 @@ namespace SolmeTor.RMS.WebServices
 
         protected IResult Get<T>(ORMLiteLocation location, int id) where T : Record
         {
-            if (ConfigurationError) return ConfigurationFailed();
-            T record = DataSource.SelectById<T>(location, id);
-            return record == null ? Failed(typeof(T).Name + " " + id + " not found") : Result<T>.Ok(record);
+            return Find<T>(location, id == 0 ? null : id.ToString(), new { Id = id });
         }
 
         // The first record that matches the query, once the value it is looked up by is given.
