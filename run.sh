@@ -1,7 +1,7 @@
 #!/usr/bin/env bash
 # ./run.sh test  - installs what is missing, starts PostgreSQL, builds and runs the tests.
 # ./run.sh start - the same set-up, then serves the service at http://127.0.0.1:8080/
-#                  (fastcgi-mono-server4 behind nginx) and the ZenvoTra ICJIS replacement at 127.0.0.1:8090.
+#                  (fastcgi-mono-server4 behind nginx).
 set -euo pipefail
 cd "$(dirname "$0")"
 missing=""
@@ -23,7 +23,7 @@ test)
     dotnet test tests/RMS.Tests
     ;;
 start)
-    pkill -f fastcgi-mono-server4 || true
+    pkill -f fastcgi-mono-server4 && sleep 1 || true
     setsid nohup fastcgi-mono-server4 /applications=/:"$PWD/src" /socket=tcp:127.0.0.1:9000 >/tmp/rms-fastcgi.log 2>&1 </dev/null &
     cat >/tmp/rms-nginx.conf <<CONF
 events {}
@@ -43,6 +43,7 @@ http {
 CONF
     [ -f /tmp/rms-nginx.pid ] && nginx -c /tmp/rms-nginx.conf -s stop 2>/dev/null || true
     nginx -c /tmp/rms-nginx.conf >/dev/null 2>&1
+    for i in $(seq 60); do curl -sf -o /dev/null http://127.0.0.1:8080/GetCfgRaceConfig/ && break || sleep 1; done
     echo "RMS service at http://127.0.0.1:8080/"
     ;;
 *)
