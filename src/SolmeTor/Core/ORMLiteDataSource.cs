@@ -33,10 +33,7 @@ namespace SolmeTor.Core.DataSources
         {
             type = Nullable.GetUnderlyingType(type) ?? type;
             if (type == typeof(int)) return "integer";
-            if (type == typeof(bool)) return "boolean";
             if (type == typeof(DateTime)) return "timestamp";
-            if (type == typeof(decimal)) return "numeric";
-            if (type == typeof(byte[])) return "bytea";
             return "text";
         }
 

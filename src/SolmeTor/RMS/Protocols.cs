@@ -32,9 +32,7 @@ namespace SolmeTor.RMS.Models.Protocols
     }
 
     public class GetTrafficCrashRequest : IdRequest { }
-
     public class PostTrafficCrashRequest : PostRequest<TrafficCrash> { }
-
     public class DeleteTrafficCrashRequest : IdRequest { }
 
     public class GetTrafficCrashesRequest
@@ -51,89 +49,48 @@ namespace SolmeTor.RMS.Models.Protocols
     }
 
     public class GetTrafficCrashVehicleRequest : IdRequest { }
-
     public class PostTrafficCrashVehicleRequest : PostRequest<TrafficCrashVehicle> { }
-
     public class DeleteTrafficCrashVehicleRequest : IdRequest { }
-
     public class CreateTrafficCrashVehicleRequest : ByTrafficCrashRequest { }
-
     public class GetTrafficCrashPersonRequest : IdRequest { }
-
     public class PostTrafficCrashPersonRequest : PostRequest<TrafficCrashPerson> { }
-
     public class DeleteTrafficCrashPersonRequest : IdRequest { }
-
     public class CreateTrafficCrashPersonRequest : ByTrafficCrashRequest { }
-
     public class GetTrafficCrashAttachmentRequest : IdRequest { }
-
     public class PostTrafficCrashAttachmentRequest : PostRequest<TrafficCrashAttachment> { }
-
     public class DeleteTrafficCrashAttachmentRequest : IdRequest { }
-
     public class CreateTrafficCrashAttachmentRequest : ByTrafficCrashRequest { }
-
     public class GetTrafficCrashBusinessRequest : IdRequest { }
-
     public class PostTrafficCrashBusinessRequest : PostRequest<TrafficCrashBusiness> { }
-
     public class DeleteTrafficCrashBusinessRequest : IdRequest { }
-
     public class CreateTrafficCrashBusinessRequest : ByTrafficCrashRequest { }
-
     public class GetTrafficCrashDiagramRequest : IdRequest { }
-
     public class PostTrafficCrashDiagramRequest : PostRequest<TrafficCrashDiagram> { }
-
     public class DeleteTrafficCrashDiagramRequest : IdRequest { }
-
     public class GetTrafficCrashNarrativeRequest : IdRequest { }
-
     public class PostTrafficCrashNarrativeRequest : PostRequest<TrafficCrashNarrative> { }
-
     public class DeleteTrafficCrashNarrativeRequest : IdRequest { }
-
     public class CreateTrafficCrashNarrativeRequest : ByTrafficCrashRequest { }
-
     public class GetTrafficCrashNonVehiclePropertyDamageRequest : IdRequest { }
-
     public class PostTrafficCrashNonVehiclePropertyDamageRequest : PostRequest<TrafficCrashNonVehiclePropertyDamage> { }
-
     public class DeleteTrafficCrashNonVehiclePropertyDamageRequest : IdRequest { }
-
     public class CreateTrafficCrashNonVehiclePropertyDamageRequest : ByTrafficCrashRequest { }
-
     public class GetTrafficCrashPersonViolationRequest : IdRequest { }
-
     public class PostTrafficCrashPersonViolationRequest : PostRequest<TrafficCrashPersonViolation> { }
-
     public class DeleteTrafficCrashPersonViolationRequest : IdRequest { }
-
     public class CreateTrafficCrashPersonViolationRequest : ByTrafficCrashRequest { }
-
     public class GetTrafficCrashPictureRequest : IdRequest { }
-
     public class PostTrafficCrashPictureRequest : PostRequest<TrafficCrashPicture> { }
-
     public class DeleteTrafficCrashPictureRequest : IdRequest { }
-
     public class CreateTrafficCrashPictureRequest : ByTrafficCrashRequest { }
-
     public class PostVehicleTowReceiptRequest : PostRequest<VehicleTowReceipt> { }
-
     public class GetCanCreateSupplementRequest : ByTrafficCrashRequest { }
-
     public class CreateTrafficCrashSupplementRequest : ByTrafficCrashRequest { }
-
     public class GetMobileFormsReportPDFRequest : ByTrafficCrashRequest { }
-
     public class GetCfgAgencyGroupRequest : IdRequest { }
 
     public class GetCfgAgencyGroupsConfigRequest { }
-
     public class PostCfgAgencyGroupRequest : PostRequest<CfgAgencyGroup> { }
-
     public class DeleteCfgAgencyGroupRequest : IdRequest { }
 
     public class CreateCfgAgencyGroupRequest
@@ -147,9 +104,7 @@ namespace SolmeTor.RMS.Models.Protocols
     }
 
     public class PostCfgAgencyMasterRequest : PostRequest<CfgAgencyMaster> { }
-
     public class GetCfgOfficerProfileRequest : IdRequest { }
-
     public class PostCfgOfficerProfileRequest : PostRequest<CfgOfficerProfile> { }
 
     public class CreateCfgOfficerProfileRequest
@@ -204,9 +159,7 @@ namespace SolmeTor.RMS.Models.Protocols
     }
 
     public class GetCfgIssuedNumbersRequest : IdRequest { }
-
     public class PostCfgIssuedNumbersRequest : PostRequest<CfgIssuedNumber> { }
-
     public class DeleteCfgIssuedNumbersRequest : IdRequest { }
 
     public class PostCfgIssuedNumbersNumberStatusRequest
@@ -240,9 +193,7 @@ namespace SolmeTor.RMS.Models.Protocols
     }
 
     public class PostArrestReportRequest : PostRequest<ArrestReport> { }
-
     public class GetPDFReportRequest : ReportRequest { }
-
     public class GetTextReportRequest : ReportRequest { }
 
     public class GetStolenVehiclesRequest
@@ -253,60 +204,35 @@ namespace SolmeTor.RMS.Models.Protocols
     }
 
     public class GetCfgTrafficViolationLevelConfigRequest : CfgLookupRequest { }
-
     public class GetCfgTrafficViolationTypeConfigRequest : CfgLookupRequest { }
-
     public class GetCfgTrafficViolationConfigRequest : CfgLookupRequest { }
-
     public class GetCfgStateConfigRequest : CfgLookupRequest { }
-
     public class GetCfgLookupConfigRequest : CfgLookupRequest { }
-
     public class GetCfgLookupChoiceConfigRequest : CfgLookupRequest { }
-
     public class GetCfgLookupChoiceDetailConfigRequest : CfgLookupRequest { }
-
     public class GetCfgPermissionsGroupsConfigRequest : CfgLookupRequest { }
-
     public class GetCfgMobileFormsConfigRequest : CfgLookupRequest { }
-
     public class GetCfgCountiesConfigRequest : CfgLookupRequest { }
-
     public class GetCfgCountyBookingConfigRequest : CfgLookupRequest { }
-
     public class GetCfgCountyCitiesConfigRequest : CfgLookupRequest { }
-
     public class GetCfgCountyCourtsConfigRequest : CfgLookupRequest { }
-
     public class GetCfgStatusNamesConfigRequest : CfgLookupRequest { }
-
     public class GetCfgValidationRuleConfigRequest : CfgLookupRequest { }
-
     public class GetCfgValidationRulesDepDataConfigRequest : CfgLookupRequest { }
-
     public class GetCfgLinkViewConfigRequest : CfgLookupRequest { }
-
     public class GetCfgLinkViewDetailConfigRequest : CfgLookupRequest { }
-
     public class GetCfgLinkViewCommandConfigRequest : CfgLookupRequest { }
-
     public class GetCfgBusinessTypeConfigRequest : CfgLookupRequest { }
-
     public class GetCfgRaceConfigRequest : CfgLookupRequest { }
-
     public class GetCfgGenderConfigRequest : CfgLookupRequest { }
-
     public class GetCfgMobileFormsApplicationRequest : CfgLookupRequest { }
 }
 
 namespace SolmeTor.RMS.Models.CFG.Protocols
 {
     public class GetCFGCfgStateConfigRequest : CfgLookupRequest { }
-
     public class GetCfgStateCountyConfigRequest : CfgLookupRequest { }
-
     public class GetCfgChoiceConfigRequest : CfgLookupRequest { }
-
     public class GetCfgIntelConfigRequest : CfgLookupRequest { }
 }
 
@@ -321,7 +247,6 @@ namespace SolmeTor.RMS.Models.MasterIndexes.Protocols
     }
 
     public class GetMVIRecordRequest : IdRequest { }
-
     public class PostMVIRecordRequest : PostRequest<MVIRecord> { }
 
     public class GetMHIRecordsRequest
@@ -331,7 +256,6 @@ namespace SolmeTor.RMS.Models.MasterIndexes.Protocols
     }
 
     public class GetMHIRecordRequest : IdRequest { }
-
     public class PostMHIRecordRequest : PostRequest<MHIRecord> { }
 
     public class GetMBIRecordByDecalRequest
@@ -371,7 +295,6 @@ namespace SolmeTor.RMS.Models.MasterIndexes.Protocols
     }
 
     public class GetMNICfgLinkViewProductRequest : CfgLookupRequest { }
-
     public class GetMNIIdTypeConfigRequest : CfgLookupRequest { }
 }
 

@@ -15,9 +15,7 @@ namespace SolmeTor.UCR.Models.Protocols
     }
 
     public class GetSubmissionDetailRequest : SubmissionRequest { }
-
     public class GetSubmissionHeadersRequest : AgencyRequest { }
-
     public class GetEditRuleFailuresRequest : SubmissionRequest { }
 
     public class CreateSubmissionRequest : AgencyRequest
@@ -28,11 +26,8 @@ namespace SolmeTor.UCR.Models.Protocols
     }
 
     public class DeleteSubmissionRequest : SubmissionRequest { }
-
     public class CompleteSubmissionRequest : SubmissionRequest { }
-
     public class GetSubmissionViewListRequest : AgencyRequest { }
-
     public class GetSubmissionDownloadsRequest : AgencyRequest { }
 
     public class GetSubmissionStateConfigRequest
@@ -46,26 +41,15 @@ namespace SolmeTor.UCR.Models.Protocols
     }
 
     public class GetSubmissionDocumentRequest : SubmissionRequest { }
-
     public class GetSubmissionDetailResult : Result<SubmissionView> { }
-
     public class GetSubmissionHeadersResult : Result<List<UCRSubmission>> { }
-
     public class GetEditRuleFailuresResult : Result<List<RuleFailure>> { }
-
     public class CreateSubmissionResult : Result<UCRSubmission> { }
-
     public class DeleteSubmissionResult : Result<int> { }
-
     public class CompleteSubmissionResult : Result<UCRSubmission> { }
-
     public class GetUCRSubmissionViewListResult : Result<List<SubmissionView>> { }
-
     public class GetSubmissionDownloadsResult : Result<List<SubmissionDownload>> { }
-
     public class GetSubmissionStateConfigResult : Result<UCRSubmissionStateConfig> { }
-
     public class GetUserPermissionsResult : Result<List<string>> { }
-
     public class GetSubmissionDocumentResult : Result<SubmissionDownload> { }
 }

@@ -34,10 +34,7 @@ namespace SolmeTor.UCR.ServerCore.WebServices
         GetUserPermissionsResult GetUserPermissions(GetUserPermissionsRequest request);
         GetSubmissionDocumentResult GetSubmissionDocument(GetSubmissionDocumentRequest request);
     }
-}
 
-namespace SolmeTor.UCR.ServerCore.WebServices
-{
     public class UCRWebService<TUCRDataSource, TAgencyDataSource, TIncidentDataSource> : IUCRWebService
         where TUCRDataSource : UCRORMLiteDataSource, new()
         where TAgencyDataSource : AgencyDataSource, new()
