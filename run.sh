@@ -13,7 +13,7 @@ if [ -n "$missing" ]; then
     DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $missing
 fi
 version=$(ls /usr/lib/postgresql | sort -n | tail -1)
-pg_lsclusters -h | grep -q online || pg_ctlcluster "$version" main start
+pg_lsclusters -h | grep -q online || { rm -f /var/run/postgresql/.s.PGSQL*; pg_ctlcluster "$version" main start; }
 sql() { su postgres -c "psql -tAc \"$1\""; }
 sql "SELECT 1 FROM pg_roles WHERE rolname = 'rms'" | grep -q 1 || sql "CREATE ROLE rms LOGIN PASSWORD 'rms'"
 sql "SELECT 1 FROM pg_database WHERE datname = 'rms'" | grep -q 1 || sql "CREATE DATABASE rms OWNER rms"
