@@ -1,4 +1,3 @@
-using SolmeTor.RMS.Models;
 using SolmeTor.RMS.Models.Protocols;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,4 @@
 using SolmeTor.Core.Foundation.Models;
-using SolmeTor.UCR.Models;
 using System.Collections.Generic;
 
 namespace SolmeTor.UCR.Models.Protocols

@@ -173,9 +173,10 @@ namespace SolmeTor.UCR.ServerCore.WebServices
 
         public GetUCRSubmissionViewListResult GetReportViewList(GetSubmissionViewListRequest request)
         {
-            return Answer(new GetUCRSubmissionViewListResult(), Submissions(request.AgencyId).Select(s => new SubmissionView
+            return Answer(new GetUCRSubmissionViewListResult(), Submissions(request.AgencyId).Select(s =>
             {
-                Submission = s, IncidentCount = Incidents(s).Count, RuleFailureCount = RuleFailures(Incidents(s)).Count
+                List<UCRIncident> incidents = Incidents(s);
+                return new SubmissionView { Submission = s, IncidentCount = incidents.Count, RuleFailureCount = RuleFailures(incidents).Count };
             }).ToList());
         }
 

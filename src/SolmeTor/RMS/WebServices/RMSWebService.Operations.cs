@@ -1,15 +1,8 @@
-using SolmeTor.Core.DataSources;
 using SolmeTor.Core.Foundation.Models;
-using SolmeTor.Login;
-using SolmeTor.RMS.DataSources;
 using SolmeTor.RMS.Models;
 using SolmeTor.RMS.Models.CFG.Protocols;
 using SolmeTor.RMS.Models.MasterIndexes.Protocols;
 using SolmeTor.RMS.Models.Protocols;
-using SolmeTor.ZenvoTraICJIS.Models;
-using System;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace SolmeTor.RMS.WebServices
 {
