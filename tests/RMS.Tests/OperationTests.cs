@@ -181,7 +181,8 @@ namespace RMS.Tests
             Assert.Null(Ok<UserAccessUser>(new LoginRequest { UserName = Tag, Password = "secret" }).PasswordHash);
             Assert.Equal("The user name or password is wrong", Call(new LoginRequest { UserName = Tag, Password = "wrong" }).Message);
             Fails(new PostUpdatePasswordRequest { UserName = Tag, OldPassword = "secret", NewPassword = "" });
-            Ok<int>(new PostUpdatePasswordRequest { UserName = Tag, OldPassword = "secret", NewPassword = "new" });
+            int id = Ok<int>(new PostUpdatePasswordRequest { UserName = Tag, OldPassword = "secret", NewPassword = "new" });
+            Assert.Contains(":", DataSource.SelectById<UserAccessUser>(At.UserAccessLocation, id).PasswordHash);
             Ok<UserAccessUser>(new LoginRequest { UserName = Tag, Password = "new" });
             Fails(new LoginRequest { UserName = Tag, Password = "secret" });
         }

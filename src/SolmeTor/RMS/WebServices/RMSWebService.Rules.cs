@@ -21,11 +21,20 @@ namespace SolmeTor.RMS.WebServices
             }
         }
 
-        // The UserAccess user whose stored SHA-256 hex matches the password, else null.
+        // PBKDF2 as "salt:hash" in base64.
+        private static string Hash(string password, byte[] salt)
+        {
+            using (var kdf = new Rfc2898DeriveBytes(password, salt, 100000))
+            {
+                return Convert.ToBase64String(kdf.Salt) + ":" + Convert.ToBase64String(kdf.GetBytes(32));
+            }
+        }
+
+        // The UserAccess user whose stored hash matches the password, else null.
         private UserAccessUser SignIn(string userName, string password)
         {
             if (string.IsNullOrEmpty(userName) || string.IsNullOrEmpty(password)) return null;
-            return DataSource.Select<UserAccessUser>(DataSourceLocation.UserAccessLocation, new { UserName = userName }).FirstOrDefault(u => u.PasswordHash == Hash(password));
+            return DataSource.Select<UserAccessUser>(DataSourceLocation.UserAccessLocation, new { UserName = userName }).FirstOrDefault(u => u.PasswordHash == ((u.PasswordHash ?? "").Contains(":") ? Hash(password, Convert.FromBase64String(u.PasswordHash.Split(':')[0])) : Hash(password)));
         }
 
         public IResult Login(LoginRequest request)
@@ -42,7 +51,7 @@ namespace SolmeTor.RMS.WebServices
             if (ConfigurationError) return ConfigurationFailed();
             UserAccessUser user = SignIn(request.UserName, request.OldPassword);
             if (user == null || string.IsNullOrEmpty(request.NewPassword)) return Failed("The user name or old password is wrong, or the new password is empty");
-            user.PasswordHash = Hash(request.NewPassword);
+            user.PasswordHash = Hash(request.NewPassword, Guid.NewGuid().ToByteArray());
             DataSource.Save(DataSourceLocation.UserAccessLocation, user);
             return Result<int>.Ok(user.Id);
         }
