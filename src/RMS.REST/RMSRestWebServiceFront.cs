@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using SolmeTor.RMS.Models.CFG.Protocols;
 using SolmeTor.UCR.ServerCore.WebServices;
 using SolmeTor.Core.Services;
-using Login = SolmeTor.RMS.Models.Protocols;
 using SolmeTor.Login;
 using SolmeTor.Core.Foundation.Models;
 using SolmeTor.Core.DataSources;
